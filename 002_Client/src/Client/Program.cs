@@ -9,7 +9,7 @@ namespace Client
         static void Main(string[] args)
         {
             // 创建到服务端的通道连接
-            var channelFactory = new ChannelFactory<ServiceInterface.ServiceInterface>(new WSHttpBinding(), new EndpointAddress("http://localhost:8022/calculator"));
+            var channelFactory = new ChannelFactory<ServiceInterface.ServiceInterface>(new WSHttpBinding(SecurityMode.None), new EndpointAddress("http://localhost:8022/calculator"));
            
             for (var i = 0; i < 10; i++)
             {

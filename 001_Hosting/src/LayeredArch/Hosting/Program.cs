@@ -13,7 +13,7 @@ namespace Hosting
             using (ServiceHost host = new ServiceHost(typeof(Service.Calculator)))
             {
                 EndpointAddress endpointAddress = new EndpointAddress("http://localhost:8022/calculator");
-                ServiceEndpoint httpEndpoint = new ServiceEndpoint(ContractDescription.GetContract(typeof(ServiceInterface.ServiceInterface)), new WSHttpBinding(),endpointAddress); 
+                ServiceEndpoint httpEndpoint = new ServiceEndpoint(ContractDescription.GetContract(typeof(ServiceInterface.ServiceInterface)), new WSHttpBinding(SecurityMode.None),endpointAddress); 
 
                host.Description.Endpoints.Add(httpEndpoint);
                if (host.Description.Behaviors.Find<ServiceMetadataBehavior>() == null)

@@ -1,0 +1,11 @@
+using System.ServiceModel;
+
+namespace ServiceInterface
+{
+    [ServiceContract]
+    public interface ServiceInterface
+    {
+        [OperationContract]
+        double Add(double x, double y);
+    }
+}
